@@ -18,13 +18,13 @@ public class CubeBumper : MonoBehaviour
 		renderer.material.mainTexture = textures[texNum];
 	}
 	
-	public void OnCollisionEnter (Collision Col)
+	public void OnCollisionEnter (Collision col)
 	{
-		if (Col.gameObject.tag == "Player")
+		if (col.gameObject.tag == "Player")
 		{
 			// Replaces the whole velocity, so any sideways motion is cancelled and the upward
 			// speed is always exactly force.
-			Col.rigidbody.velocity = new Vector3(0,force,0);
+			col.rigidbody.velocity = new Vector3(0,force,0);
 		}
 	}
 }

@@ -40,9 +40,9 @@ public class CubeFalling : MonoBehaviour
 		}
 	}
 	
-	public void OnCollisionEnter (Collision Col)
+	public void OnCollisionEnter (Collision col)
 	{
-		if (Col.gameObject.tag == "Player")
+		if (col.gameObject.tag == "Player")
 		{
 			// Each player contact starts another coroutine; isFalling only ever becomes true, so
 			// repeats are harmless.
