@@ -8,7 +8,6 @@ public class Deadzone : MonoBehaviour
 	
 	public void Start ()
 	{
-		var posY = this.posY;
 		var pos = transform.position;
 		pos.y = posY;
 		transform.position = pos;
