@@ -23,12 +23,10 @@ public class CubeFalling : MonoBehaviour
 	{
 		if (isFalling)
 		{
-			var posY = transform.position.y;
+			var pos = transform.position;
 			// Scaled by deltaTime, so speed is units per second: at speed 1 a cube at y 0 reaches
 			// -10 after about 10 seconds.
-			posY -= speed * Time.deltaTime;
-			var pos = transform.position;
-			pos.y = posY;
+			pos.y -= speed * Time.deltaTime;
 			transform.position = pos;
 		}
 		

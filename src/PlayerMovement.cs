@@ -32,17 +32,15 @@ public class PlayerMovement : MonoBehaviour
 		{
 			if (!isJumping)
 			{
-				var posZ = transform.position.z + moveFor;
 				var pos = transform.position;
-				pos.z = posZ;
+				pos.z += moveFor;
 				transform.position = pos;
 			}
 			else
 			{
 				// While airborne, steering is halved.
-				var posZ = transform.position.z + moveFor / 2;
 				var pos = transform.position;
-				pos.z = posZ;
+				pos.z += moveFor / 2;
 				transform.position = pos;
 			}
 		}
@@ -51,9 +49,8 @@ public class PlayerMovement : MonoBehaviour
 		{
 			if (!isJumping)
 			{
-				var posX = transform.position.x + moveSide;
 				var pos = transform.position;
-				pos.x = posX;
+				pos.x += moveSide;
 				transform.position = pos;
 					
 				// Horizontal facing is set after the vertical facing, so it wins when both axes
@@ -62,9 +59,8 @@ public class PlayerMovement : MonoBehaviour
 			}
 			else
 			{
-				var posX = transform.position.x + moveSide / 2;
 				var pos = transform.position;
-				pos.x = posX;
+				pos.x += moveSide / 2;
 				transform.position = pos;
 					
 				transform.eulerAngles = new Vector3(0,Input.GetAxis("Horizontal") * -90,0);
